@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace UchPlanToXML {
+    public partial class FormUserInput : Form {
+        public FormUserInput() {
+            InitializeComponent();
+        }
+    }
+}
