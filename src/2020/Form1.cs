@@ -611,6 +611,7 @@ namespace UchPlanToXML {
                     comboBox_programma.Items.Add("Прикладная магистратура");
                     break;
                 case "Высшее образование - специалитет":
+                    comboBox_programma.Items.Add("---Выберите программу подготовки---");
                     comboBox_programma.Items.Add("-");
                     break;
                 case "Высшее образование - подготовка кадров высшей квалификации":
