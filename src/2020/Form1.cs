@@ -791,13 +791,13 @@ namespace UchPlanToXML {
                 // Path to current directory
                 if (!Directory.Exists("export")) Directory.CreateDirectory("export");
                 string cdir = Directory.GetCurrentDirectory();
-                string edir = cdir + "\\export\\";
+                string edir = Path.Combine(cdir, "export");
 
                 if (curXMLfileName == "")
                     curXMLfileName = GenerateXMLfileName();
 
                 string SubDirName = Path.GetFileNameWithoutExtension(curXMLfileName);
-                string SubDirPath = edir + SubDirName;
+                string SubDirPath = Path.Combine(edir, SubDirName);
 
                 if (!Directory.Exists(SubDirPath)) Directory.CreateDirectory(SubDirPath);
 
@@ -866,7 +866,7 @@ namespace UchPlanToXML {
                         break;
                 }
 
-                string newPath = SubDirPath + "\\" + rpOnlyLatName;
+                string newPath = Path.Combine(SubDirPath, rpOnlyLatName);
                 FileInfo fi = new FileInfo(filename);
 
                 fi.CopyTo(newPath, true);
