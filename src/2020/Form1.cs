@@ -1387,9 +1387,13 @@ namespace UchPlanToXML {
             Point clientPoint = dataGridView_disciplines.PointToClient(new Point(e.X, e.Y));
             rowIndexOfItemUnderMouseToDrop = dataGridView_disciplines.HitTest(clientPoint.X, clientPoint.Y).RowIndex;
             if (e.Effect == DragDropEffects.Move) {
-                DataGridViewRow rowToMove = e.Data.GetData(typeof(DataGridViewRow)) as DataGridViewRow;
-                dataGridView_disciplines.Rows.RemoveAt(rowIndexFromMouseDown);
-                dataGridView_disciplines.Rows.Insert(rowIndexOfItemUnderMouseToDrop, rowToMove);
+                // Таблица привязана к набору данных: строка переносится в данных, остальные сдвигаются
+                DataRow[] rows = dataTableDisciplinesBindingSource.Cast<DataRowView>().Select(view => view.Row).ToArray();
+                object[] rowToMove = rows[rowIndexFromMouseDown].ItemArray;
+                int step = Math.Sign(rowIndexOfItemUnderMouseToDrop - rowIndexFromMouseDown);
+                for (int i = rowIndexFromMouseDown; i != rowIndexOfItemUnderMouseToDrop; i += step)
+                    rows[i].ItemArray = rows[i + step].ItemArray;
+                rows[rowIndexOfItemUnderMouseToDrop].ItemArray = rowToMove;
             }
         }
 
