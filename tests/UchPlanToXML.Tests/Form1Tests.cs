@@ -100,8 +100,8 @@ public class PlanFileTests {
     public void OpenRestoresSavedPlanAndRejectsOtherFiles() {
         Ui.Run(form => {
             FillPlan(form);
-            string file = Path.GetFullPath("plan.xml");
-            Ui.Answer(() => Ui.Click(form, "FileSaveAsToolStripMenuItem"), Ui.File(file));
+            Ui.Click(form, "FileSaveToolStripMenuItem");
+            string file = Path.GetFullPath("130302eepro17");
 
             using (Form1 opened = new Form1()) {
                 opened.Show();
