@@ -83,6 +83,7 @@ static class Ui {
             Form modal = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.Modal && f.Visible && !seen.Contains(f));
             if (modal == null) return;
             seen.Add(modal);
+            // MessageBox в Mono — форма, её текст в поле msgbox_text
             FieldInfo messageText = modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
             texts.Add(modal.Text + ": " + (messageText == null ? "" : messageText.GetValue(modal)));
             try {
