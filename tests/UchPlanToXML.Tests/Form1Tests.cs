@@ -61,10 +61,9 @@ public class PlanFileTests {
     public void GridsShowRowsAndTypedValuesReachDataSet() {
         Ui.Run(form => {
             FillPlan(form);
-            string[] grids = { "dataGridView_disciplines", "dataGridView_pract", "dataGridView_gia" };
             for (int tab = 1; tab <= 3; tab++) {
                 Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = tab;
-                DataGridView view = Ui.Get<DataGridView>(form, grids[tab - 1]);
+                DataGridView view = Ui.Get<DataGridView>(form, Ui.Grids[tab - 1]);
                 Assert.StartsWith("Б" + tab, (string)view[0, 0].Value);
                 view.CurrentCell = view[3, 0];
                 view.BeginEdit(true);

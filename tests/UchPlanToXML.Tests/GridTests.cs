@@ -14,12 +14,11 @@ public class GridTests {
             form.dataSetUchebPlan.DataTablePract.Rows.Add("Б2.У.01", "Учебная практика");
             form.dataSetUchebPlan.DataTableGia.Rows.Add("Б3.Б.01", "Защита ВКР");
             File.WriteAllText("chosen.pdf", "%PDF-1.4");
-            string[] grids = { "dataGridView_disciplines", "dataGridView_pract", "dataGridView_gia" };
             string[] names = { "b1vdv0101", "b2u01", "b3b01" };
             Button ellips = Ui.Get<Button>(form, "btnEllips");
             for (int tab = 1; tab <= 3; tab++) {
                 Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = tab;
-                DataGridView view = Ui.Get<DataGridView>(form, grids[tab - 1]);
+                DataGridView view = Ui.Get<DataGridView>(form, Ui.Grids[tab - 1]);
                 foreach (int column in new[] { 2, 3 }) {
                     view.CurrentCell = view[column, 0];
                     Assert.True(ellips.Visible);

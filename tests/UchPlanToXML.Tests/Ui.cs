@@ -59,6 +59,9 @@ static class Ui {
     // Шесть полей "Общих сведений", по порядку
     public static readonly string[] Boxes = { "comboBox_uroven", "comboBox_napravlenie", "comboBox_profil", "comboBox_programma", "comboBox_formaobucheniya", "comboBox_godnachalapodgotovki" };
 
+    // Таблицы вкладок 1-3: дисциплины, практики, ГИА
+    public static readonly string[] Grids = { "dataGridView_disciplines", "dataGridView_pract", "dataGridView_gia" };
+
     public static string[] Fields(Form1 form) {
         return Boxes.Select(box => Selected(form, box)).ToArray();
     }
