@@ -206,7 +206,7 @@ namespace UchPlanToXML {
                 doc.Root.Add(_gia);
             }
 
-            if (curXMLfileName == "") {
+            if (!Path.IsPathRooted(curXMLfileName)) {
                 curXMLfileName = GenerateXMLfileName();
 
                 SaveFileDialog dlg = new SaveFileDialog();
@@ -215,6 +215,7 @@ namespace UchPlanToXML {
                 dlg.FileName = curXMLfileName;
 
                 if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
+                    curXMLfileName = dlg.FileName;
                     if (dlg.FileName != "")
                         doc.Save(dlg.FileName);
                     else
@@ -1402,7 +1403,8 @@ namespace UchPlanToXML {
         }
 
         private void comboBox_godnachalapodgotovki_SelectionChangeCommitted(object sender, EventArgs e) {
-            curXMLfileName = GenerateXMLfileName();
+            if (!Path.IsPathRooted(curXMLfileName))
+                curXMLfileName = GenerateXMLfileName();
         }
 
         private void dataGridView_pract_CellMouseEnter(object sender, DataGridViewCellEventArgs e) {

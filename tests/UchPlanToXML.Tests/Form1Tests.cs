@@ -26,8 +26,14 @@ public class Form1Tests {
                 if (i + 1 < Ui.Boxes.Length) Assert.False(Ui.Get<ComboBox>(form, Ui.Boxes[i + 1]).Visible);
                 Ui.Commit(form, Ui.Boxes[i], Ui.Bakalavriat[i]);
             }
-            Ui.Click(form, "FileSaveToolStripMenuItem");
-            Assert.True(File.Exists("130302eepro17"));
+            string offered = null;
+            Ui.Answer(() => Ui.Click(form, "FileSaveToolStripMenuItem"), dialog => {
+                offered = dialog.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text;
+                Ui.File(Path.GetFullPath("plan.xml"))(dialog);
+            });
+            Assert.Equal("130302eepro17", offered);
+            Assert.True(File.Exists("plan.xml"));
+            Assert.False(File.Exists("130302eepro17"));
 
             Ui.NewPlan(form, "Высшее образование - специалитет", "23.05.01 — Наземные транспортно–технологические средства", "Автомобили и тракторы", "-", "Очная");
             Assert.True(Ui.Get<ComboBox>(form, "comboBox_godnachalapodgotovki").Visible);
@@ -77,11 +83,19 @@ public class PlanFileTests {
     }
 
     [Fact]
-    public void SaveWritesPlanToItsFileName() {
+    public void SaveAsksForFileOnceAndKeepsIt() {
         Ui.Run(form => {
             FillPlan(form);
-            Ui.Click(form, "FileSaveToolStripMenuItem");
-            Assert.Equal(Saved, Read("130302eepro17"));
+            // Диалог закрыт без выбора: файла нет, и следующее сохранение снова спрашивает
+            Assert.Single(Ui.Answer(() => Ui.Click(form, "FileSaveToolStripMenuItem")));
+            Assert.Empty(Directory.GetFiles("."));
+
+            string file = Path.GetFullPath("plan.xml");
+            Assert.Single(Ui.Answer(() => Ui.Click(form, "FileSaveToolStripMenuItem"), Ui.File(file)));
+            Assert.Equal(Saved, Read(file));
+            form.dataSetUchebPlan.DataTableGia.Rows.Clear();
+            Assert.Empty(Ui.Answer(() => Ui.Click(form, "FileSaveToolStripMenuItem")));
+            Assert.Equal(Saved.Substring(0, Saved.IndexOf(";gia:")), Read(file));
         });
     }
 
@@ -99,8 +113,8 @@ public class PlanFileTests {
     public void OpenRestoresSavedPlanAndRejectsOtherFiles() {
         Ui.Run(form => {
             FillPlan(form);
-            Ui.Click(form, "FileSaveToolStripMenuItem");
-            string file = Path.GetFullPath("130302eepro17");
+            string file = Path.GetFullPath("plan.xml");
+            Ui.Answer(() => Ui.Click(form, "FileSaveAsToolStripMenuItem"), Ui.File(file));
 
             using (Form1 opened = new Form1()) {
                 opened.Show();
@@ -111,6 +125,9 @@ public class PlanFileTests {
                 Assert.Equal("Б3.Б.01", opened.dataSetUchebPlan.DataTableGia.Rows[0]["id"]);
                 Ui.Click(opened, "FileSaveToolStripMenuItem");
                 Assert.Equal(Saved, Read(file));
+                Ui.Commit(opened, "comboBox_godnachalapodgotovki", "2016");
+                Ui.Click(opened, "FileSaveToolStripMenuItem");
+                Assert.Equal(Saved.Replace(";2017|", ";2016|"), Read(file));
 
                 File.WriteAllText("other.xml", "<other/>");
                 var messages = Ui.Answer(() => Ui.Click(opened, "FileOpenToolStripMenuItem"), Ui.File(Path.GetFullPath("other.xml")), Ui.Ok);

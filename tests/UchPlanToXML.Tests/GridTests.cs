@@ -50,9 +50,9 @@ public class GridTests {
             Ui.Raise(view, "OnDragDrop", drag);
 
             Assert.Equal(new object[] { "B", "C", "A" }, Enumerable.Range(0, 3).Select(row => view[0, row].Value));
-            Ui.Click(form, "FileSaveToolStripMenuItem");
+            Ui.Answer(() => Ui.Click(form, "FileSaveToolStripMenuItem"), Ui.File(Path.GetFullPath("plan.xml")));
             // DataGridView в Mono сам добавляет пустую строку, когда показана вкладка: перенесённые строки идут первыми
-            Assert.Equal(new[] { "B", "C", "A" }, XDocument.Load("130302eepro17").Root.Elements("discipline").Select(e => e.Element("id").Value).Take(3));
+            Assert.Equal(new[] { "B", "C", "A" }, XDocument.Load("plan.xml").Root.Elements("discipline").Select(e => e.Element("id").Value).Take(3));
         });
     }
 }
