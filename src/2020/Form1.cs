@@ -52,6 +52,8 @@ namespace UchPlanToXML {
         }
 
         private void FileNewToolStripMenuItem_Click(object sender, EventArgs e) {
+            curXMLfileName = "";
+            dataSetUchebPlan.Clear();
             InitUnlockUI();
             comboBox_uroven.Visible = true;
             label_uroven.Visible = true;
@@ -135,6 +137,7 @@ namespace UchPlanToXML {
                         dataSetUchebPlan.DataTableGia.Rows.Add(row);
                     }
                 } catch (Exception ex) {
+                    curXMLfileName = "";
                     MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
                 }
             }
@@ -913,6 +916,7 @@ namespace UchPlanToXML {
         }
 
         private void LoadDataToUI(string uroven, string napravlenie, string profil, string programma, string formaobucheniya, string godnachalapodgotovki, SortedList disciplines_list, SortedList pract_list, SortedList gia_list) {
+            curXMLfileName = "";
             comboBox_uroven.Visible = true;
             label_uroven.Visible = true;
 

@@ -129,10 +129,17 @@ public class PlanFileTests {
                 Ui.Click(opened, "FileSaveToolStripMenuItem");
                 Assert.Equal(Saved.Replace(";2017|", ";2016|"), Read(file));
 
+                Ui.Click(opened, "FileNewToolStripMenuItem");
+                Assert.Equal(0, opened.dataSetUchebPlan.DataTableDisciplines.Rows.Count + opened.dataSetUchebPlan.DataTablePract.Rows.Count + opened.dataSetUchebPlan.DataTableGia.Rows.Count);
+                Assert.Single(Ui.Answer(() => Ui.Click(opened, "FileSaveToolStripMenuItem")));
+                Assert.Equal(Saved.Replace(";2017|", ";2016|"), Read(file));
+
                 File.WriteAllText("other.xml", "<other/>");
                 var messages = Ui.Answer(() => Ui.Click(opened, "FileOpenToolStripMenuItem"), Ui.File(Path.GetFullPath("other.xml")), Ui.Ok);
                 Assert.Equal(2, messages.Count);
                 Assert.Contains("Error: Could not read file from disk.", messages[1]);
+                Assert.Single(Ui.Answer(() => Ui.Click(opened, "FileSaveToolStripMenuItem")));
+                Assert.Equal("<other/>", File.ReadAllText("other.xml"));
             }
         });
     }
