@@ -148,6 +148,11 @@ namespace UchPlanToXML {
         }
 
         private void SaveDataToXMLFile() {
+            if (!CommonSelected()) {
+                MessageBox.Show("Необходимо заполнить общие сведения!", "Ошибка!");
+                return;
+            }
+
             XDocument doc = new XDocument(
                 new XElement("uchplan",
                     new XElement("common",
@@ -226,6 +231,12 @@ namespace UchPlanToXML {
                 }
             }
             else  doc.Save(curXMLfileName);
+        }
+
+        // В каждом поле "Общих сведений" выбран пункт списка
+        private bool CommonSelected() {
+            return comboBox_uroven.SelectedIndex >= 0 && comboBox_napravlenie.SelectedIndex >= 0 && comboBox_profil.SelectedIndex >= 0 &&
+                comboBox_programma.SelectedIndex >= 0 && comboBox_formaobucheniya.SelectedIndex >= 0 && comboBox_godnachalapodgotovki.SelectedIndex >= 0;
         }
 
         private string GenerateXMLfileName() {
@@ -782,6 +793,11 @@ namespace UchPlanToXML {
         }
 
         private void btnEllips_Click(object sender, EventArgs e) {
+            if (curXMLfileName == "" && !CommonSelected()) {
+                MessageBox.Show("Необходимо заполнить общие сведения!", "Ошибка!");
+                return;
+            }
+
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
             openFileDialog1.Filter = "pdf files (*.pdf)|*.pdf|All files (*.*)|*.*";
             openFileDialog1.FilterIndex = 1;

@@ -20,6 +20,8 @@ public class Form1Tests {
     public void NewOpensEachFieldInTurnAndYearNamesPlan() {
         Ui.Run(form => {
             Ui.NewPlan(form);
+            var refused = Ui.Answer(() => Ui.Click(form, "FileSaveToolStripMenuItem"), Ui.Ok);
+            Assert.Equal(new[] { "Ошибка!: Необходимо заполнить общие сведения!" }, refused);
             Assert.True(Ui.Get<TabControl>(form, "tabControl1").Visible);
             for (int i = 0; i < Ui.Boxes.Length; i++) {
                 Assert.True(Ui.Get<ComboBox>(form, Ui.Boxes[i]).Visible);

@@ -9,13 +9,21 @@ public class GridTests {
     [Fact]
     public void EllipsisCopiesPdfIntoPlanExportFolder() {
         Ui.Run(form => {
+            Button ellips = Ui.Get<Button>(form, "btnEllips");
+            File.WriteAllText("chosen.pdf", "%PDF-1.4");
+            Ui.Click(form, "FileNewToolStripMenuItem");
+            form.dataSetUchebPlan.DataTableDisciplines.Rows.Add("Б1.Б.01", "История");
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            DataGridView disciplines = Ui.Get<DataGridView>(form, "dataGridView_disciplines");
+            disciplines.CurrentCell = disciplines[2, 0];
+            Assert.Equal(new[] { "Ошибка!: Необходимо заполнить общие сведения!" }, Ui.Answer(() => ellips.PerformClick()));
+
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 0;
             Ui.NewPlan(form, Ui.Bakalavriat);
             form.dataSetUchebPlan.DataTableDisciplines.Rows.Add("Б1.В.ДВ.01.01", "Электрические машины");
             form.dataSetUchebPlan.DataTablePract.Rows.Add("Б2.У.01", "Учебная практика");
             form.dataSetUchebPlan.DataTableGia.Rows.Add("Б3.Б.01", "Защита ВКР");
-            File.WriteAllText("chosen.pdf", "%PDF-1.4");
             string[] names = { "b1vdv0101", "b2u01", "b3b01" };
-            Button ellips = Ui.Get<Button>(form, "btnEllips");
             for (int tab = 1; tab <= 3; tab++) {
                 Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = tab;
                 DataGridView view = Ui.Get<DataGridView>(form, Ui.Grids[tab - 1]);
