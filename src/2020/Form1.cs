@@ -1410,6 +1410,7 @@ namespace UchPlanToXML {
             if (e.Effect == DragDropEffects.Move) {
                 // Таблица привязана к набору данных: строка переносится в данных, остальные сдвигаются
                 DataRow[] rows = dataTableDisciplinesBindingSource.Cast<DataRowView>().Select(view => view.Row).ToArray();
+                if (rowIndexOfItemUnderMouseToDrop < 0 || rowIndexOfItemUnderMouseToDrop >= rows.Length || rowIndexFromMouseDown >= rows.Length) return;
                 object[] rowToMove = rows[rowIndexFromMouseDown].ItemArray;
                 int step = Math.Sign(rowIndexOfItemUnderMouseToDrop - rowIndexFromMouseDown);
                 for (int i = rowIndexFromMouseDown; i != rowIndexOfItemUnderMouseToDrop; i += step)

@@ -61,6 +61,14 @@ public class GridTests {
             Ui.Answer(() => Ui.Click(form, "FileSaveToolStripMenuItem"), Ui.File(Path.GetFullPath("plan.xml")));
             // DataGridView в Mono сам добавляет пустую строку, когда показана вкладка: перенесённые строки идут первыми
             Assert.Equal(new[] { "B", "C", "A" }, XDocument.Load("plan.xml").Root.Elements("discipline").Select(e => e.Element("id").Value).Take(3));
+
+            // Брошенная ниже строк, строка остаётся на месте
+            Ui.Raise(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X + 5, from.Y + 5, 0));
+            drop = view.PointToScreen(new Point(to.X + 5, view.Height - 5));
+            drag = new DragEventArgs(new DataObject(view.Rows[0]), 1, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.None);
+            Ui.Raise(view, "OnDragOver", drag);
+            Ui.Raise(view, "OnDragDrop", drag);
+            Assert.Equal(new object[] { "B", "C", "A" }, Enumerable.Range(0, 3).Select(row => view[0, row].Value));
         });
     }
 }
