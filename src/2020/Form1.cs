@@ -369,7 +369,7 @@ namespace UchPlanToXML {
             // ----
             comboBox_godnachalapodgotovki.Items.Clear();
             comboBox_godnachalapodgotovki.Items.Add("---Выберите год начала подготовки---");
-            for (int i = 2011; i <= 2017; i++)
+            for (int i = 2011; i <= DateTime.Now.Year + 1; i++)
                 comboBox_godnachalapodgotovki.Items.Add(i.ToString());
             comboBox_godnachalapodgotovki.SelectedIndex = 0;
 

@@ -39,8 +39,8 @@ public class ImportTests {
         });
     }
 
-    static string GreenStar(string format, string profileName) {
-        string title = "<Титул ГодНачалаПодготовки=\"2017\" ПоследнийШифр=\"23.05.01\"><a /><b /><c /><Разработчики><x Название=\"\" />" +
+    static string GreenStar(string format, string profileName, string year) {
+        string title = "<Титул ГодНачалаПодготовки=\"" + year + "\" ПоследнийШифр=\"23.05.01\"><a /><b /><c /><Разработчики><x Название=\"\" />" +
             (format == "plax" ? "<y Название=\"" + profileName + "\" />" : "<y Название=\"\" /><z Название=\"" + profileName + "\" />") + "</Разработчики></Титул>";
         return "<Документ ФормаОбучения=\"очная\"><План>" + title + "<СтрокиПлана>" +
             "<Строка НовИдДисциплины=\"Б1.О.01\" Дис=\"История\" />" +
@@ -49,14 +49,14 @@ public class ImportTests {
     }
 
     [Theory]
-    [InlineData("FileImportGreenStarToolStripMenuItem", "plan.plax", "plax", "Специализация &quot;Автомобили и тракторы&quot;")]
-    [InlineData("FileImportGreenStarPLMXMLToolStripMenuItem", "plan.plm.xml", "plm", "Специализация: Автомобили и тракторы")]
-    public void GreenStarFillsPlan(string menuItem, string file, string format, string profileName) {
+    [InlineData("FileImportGreenStarToolStripMenuItem", "plan.plax", "plax", "Специализация &quot;Автомобили и тракторы&quot;", "2017")]
+    [InlineData("FileImportGreenStarPLMXMLToolStripMenuItem", "plan.plm.xml", "plm", "Специализация: Автомобили и тракторы", "2020")]
+    public void GreenStarFillsPlan(string menuItem, string file, string format, string profileName, string year) {
         Ui.Run(form => {
-            File.WriteAllText(file, GreenStar(format, profileName));
+            File.WriteAllText(file, GreenStar(format, profileName, year));
             var dialogs = Ui.Answer(() => Ui.Click(form, menuItem), Ui.File(Path.GetFullPath(file)));
             Assert.Single(dialogs);
-            Assert.Equal(new[] { "Высшее образование - специалитет", "23.05.01 — Наземные транспортно–технологические средства", "Автомобили и тракторы", "-", "Очная", "2017" },
+            Assert.Equal(new[] { "Высшее образование - специалитет", "23.05.01 — Наземные транспортно–технологические средства", "Автомобили и тракторы", "-", "Очная", year },
                 Ui.Fields(form));
             Assert.Equal(new[] { "Б1.О.01" }, Ids(form.dataSetUchebPlan.DataTableDisciplines));
             Assert.Equal(new[] { "Б2.О.01(У)" }, Ids(form.dataSetUchebPlan.DataTablePract));
