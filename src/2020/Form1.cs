@@ -1206,7 +1206,10 @@ namespace UchPlanToXML {
                                 try {
                                     k = discipline_id[1];
                                 } catch (Exception ex) { MessageBox.Show("char k = discipline_id[1];", "Ошибка!"); }
-                                disciplines_list.Add(discipline_id, discipline_name);
+                                if (k == '3')
+                                    gia_list.Add(discipline_id, discipline_name);
+                                else
+                                    disciplines_list.Add(discipline_id, discipline_name);
                             }
                         } catch (Exception ex) { MessageBox.Show("Импорт дисциплин не выполнен", "Ошибка!"); }
 
@@ -1308,7 +1311,10 @@ namespace UchPlanToXML {
                                 try {
                                     k = discipline_id[1];
                                 } catch (Exception ex) { MessageBox.Show("char k = discipline_id[1];", "Ошибка!"); }
-                                disciplines_list.Add(discipline_id, discipline_name);
+                                if (k == '3')
+                                    gia_list.Add(discipline_id, discipline_name);
+                                else
+                                    disciplines_list.Add(discipline_id, discipline_name);
                             }
                         } catch (Exception ex) { MessageBox.Show("Импорт дисциплин не выполнен", "Ошибка!"); }
 
