@@ -30,7 +30,7 @@ public class Form1Tests {
             }
             string offered = null;
             Ui.Answer(() => Ui.Click(form, "FileSaveToolStripMenuItem"), dialog => {
-                offered = dialog.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text;
+                offered = Ui.FileNameBox(dialog).Text;
                 Ui.File(Path.GetFullPath("plan.xml"))(dialog);
             });
             Assert.Equal("130302eepro17", offered);

@@ -50,12 +50,16 @@ public class GridTests {
 
             Rectangle from = view.GetCellDisplayRectangle(1, 0, false);
             Rectangle to = view.GetCellDisplayRectangle(1, 2, false);
-            Ui.Raise(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X + 5, from.Y + 5, 0));
-            Point drop = view.PointToScreen(new Point(to.X + 5, to.Y + 5));
-            DragEventArgs drag = new DragEventArgs(new DataObject(view.Rows[0]), 1, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.None);
-            Ui.Raise(view, "OnDragEnter", drag);
-            Ui.Raise(view, "OnDragOver", drag);
-            Ui.Raise(view, "OnDragDrop", drag);
+            // Первая строка, взятая мышью, бросается в точку (x, y) таблицы
+            void DragFirstRowTo(int x, int y) {
+                Ui.Raise(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X + 5, from.Y + 5, 0));
+                Point drop = view.PointToScreen(new Point(x, y));
+                DragEventArgs drag = new DragEventArgs(new DataObject(view.Rows[0]), 1, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.None);
+                Ui.Raise(view, "OnDragEnter", drag);
+                Ui.Raise(view, "OnDragOver", drag);
+                Ui.Raise(view, "OnDragDrop", drag);
+            }
+            DragFirstRowTo(to.X + 5, to.Y + 5);
 
             Assert.Equal(new object[] { "B", "C", "A" }, Enumerable.Range(0, 3).Select(row => view[0, row].Value));
             Ui.Answer(() => Ui.Click(form, "FileSaveToolStripMenuItem"), Ui.File(Path.GetFullPath("plan.xml")));
@@ -63,11 +67,7 @@ public class GridTests {
             Assert.Equal(new[] { "B", "C", "A" }, XDocument.Load("plan.xml").Root.Elements("discipline").Select(e => e.Element("id").Value).Take(3));
 
             // Брошенная ниже строк, строка остаётся на месте
-            Ui.Raise(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X + 5, from.Y + 5, 0));
-            drop = view.PointToScreen(new Point(to.X + 5, view.Height - 5));
-            drag = new DragEventArgs(new DataObject(view.Rows[0]), 1, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.None);
-            Ui.Raise(view, "OnDragOver", drag);
-            Ui.Raise(view, "OnDragDrop", drag);
+            DragFirstRowTo(to.X + 5, view.Height - 5);
             Assert.Equal(new object[] { "B", "C", "A" }, Enumerable.Range(0, 3).Select(row => view[0, row].Value));
         });
     }

@@ -103,10 +103,15 @@ static class Ui {
         return texts;
     }
 
+    // Поле имени файла в диалоге выбора файла Mono
+    public static ComboBox FileNameBox(Form dialog) {
+        return dialog.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+    }
+
     // Ответ диалогу выбора файла: имя файла в поле и кнопка "Открыть"/"Сохранить"
     public static Action<Form> File(string path) {
         return dialog => {
-            dialog.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            FileNameBox(dialog).Text = path;
             dialog.AcceptButton.PerformClick();
         };
     }
