@@ -294,8 +294,8 @@ namespace UchPlanToXML {
 
             // Программа
             string programmaCode = comboBox_programma.Items[comboBox_programma.SelectedIndex].ToString();
-            if (programmaCode[0] == '\u0410') xmlFileName += "ak";
-            if (programmaCode[0] == '\u041F') xmlFileName += "pr";
+            if (programmaCode[0] == 'А') xmlFileName += "ak";
+            if (programmaCode[0] == 'П') xmlFileName += "pr";
 
             // Форма обучения 
             string formaObuchenyaCode = comboBox_formaobucheniya.Items[comboBox_formaobucheniya.SelectedIndex].ToString();
