@@ -806,7 +806,6 @@ namespace UchPlanToXML {
             if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                 // ---
                 string filename = openFileDialog1.FileName;
-                string rpFileNameOnly = Path.GetFileName(filename);
 
                 // Path to current directory
                 if (!Directory.Exists("export")) Directory.CreateDirectory("export");
@@ -1079,7 +1078,6 @@ namespace UchPlanToXML {
                         // Направление и уровень подготовки
                         string titul = row.Attribute("Титул").Value;
                         System.Int32 sp = titul.IndexOf(" ");
-                        int imax = titul.Length;
                         string napravlenie_id = titul.Remove(sp);
 
                         // уровень подготовки
@@ -1100,10 +1098,8 @@ namespace UchPlanToXML {
                     SortedList pract_list = new SortedList();
                     SortedList gia_list = new SortedList();
                     foreach (var row in rower) {
-                        var row_item = row;
-
-                        string discipline_id = row_item.Attribute("ДисциплинаКод").Value;
-                        string discipline_name = row_item.Attribute("Дисциплина").Value;
+                        string discipline_id = row.Attribute("ДисциплинаКод").Value;
+                        string discipline_name = row.Attribute("Дисциплина").Value;
 
                         if (discipline_name.Contains("Дисциплины по выбору")) continue;
 
@@ -1156,8 +1152,6 @@ namespace UchPlanToXML {
                     string _formaobucheniya = "";
                     string _godnachalapodgotovki = "";
 
-                    var ra1 = plan_plx.Elements().ElementAt(0);
-
                     string formaobucheniya_s = plan_plx.Elements().ElementAt(0).Attribute("ФормаОбучения").Value;
                     switch (formaobucheniya_s) {
                         case "очная": _formaobucheniya = "Очная"; break;
@@ -1193,14 +1187,12 @@ namespace UchPlanToXML {
                     SortedList pract_list = new SortedList();
                     SortedList gia_list = new SortedList();
                     foreach (var row in rower2_item) {
-                        var row_item = row;
-
                         string discipline_id = "";
                         string discipline_name = "";
                         try {  // Пустая строка в новом формате данных - не импортируем
-                            if (row_item.Attribute("НовИдДисциплины") != null) {
-                                discipline_id = row_item.Attribute("НовИдДисциплины").Value;
-                                discipline_name = row_item.Attribute("Дис").Value;
+                            if (row.Attribute("НовИдДисциплины") != null) {
+                                discipline_id = row.Attribute("НовИдДисциплины").Value;
+                                discipline_name = row.Attribute("Дис").Value;
 
                                 char k = '1';
                                 try {
@@ -1214,9 +1206,9 @@ namespace UchPlanToXML {
                         } catch (Exception ex) { MessageBox.Show("Импорт дисциплин не выполнен", "Ошибка!"); }
 
                         try { //2019-4
-                            if (row_item.Attribute("ТипПрактики") != null) {
-                                discipline_id = row_item.Attribute("ИдетификаторДисциплины").Value;
-                                discipline_name = row_item.Attribute("Дис").Value;
+                            if (row.Attribute("ТипПрактики") != null) {
+                                discipline_id = row.Attribute("ИдетификаторДисциплины").Value;
+                                discipline_name = row.Attribute("Дис").Value;
 
                                 pract_list.Add(discipline_id, discipline_name);
                             }
@@ -1255,8 +1247,6 @@ namespace UchPlanToXML {
                     string _programma = "-";
                     string _formaobucheniya = "";
                     string _godnachalapodgotovki = "";
-
-                    var ra1 = plan_plx.Elements().ElementAt(0);
 
                     string formaobucheniya_s = plan_plx.Elements().ElementAt(0).Attribute("ФормаОбучения").Value;
                     switch (formaobucheniya_s) {
@@ -1298,14 +1288,12 @@ namespace UchPlanToXML {
                     SortedList pract_list = new SortedList();
                     SortedList gia_list = new SortedList();
                     foreach (var row in rower2_item) {
-                        var row_item = row;
-
                         string discipline_id = "";
                         string discipline_name = "";
                         try {
-                            if (row_item.Attribute("НовИдДисциплины") != null) {
-                                discipline_id = row_item.Attribute("НовИдДисциплины").Value;
-                                discipline_name = row_item.Attribute("Дис").Value;
+                            if (row.Attribute("НовИдДисциплины") != null) {
+                                discipline_id = row.Attribute("НовИдДисциплины").Value;
+                                discipline_name = row.Attribute("Дис").Value;
 
                                 char k = '1';
                                 try {
@@ -1319,9 +1307,9 @@ namespace UchPlanToXML {
                         } catch (Exception ex) { MessageBox.Show("Импорт дисциплин не выполнен", "Ошибка!"); }
 
                         try {
-                            if (row_item.Attribute("ТипПрактики") != null) {
-                                discipline_id = row_item.Attribute("ИдетификаторДисциплины").Value;
-                                discipline_name = row_item.Attribute("Дис").Value;
+                            if (row.Attribute("ТипПрактики") != null) {
+                                discipline_id = row.Attribute("ИдетификаторДисциплины").Value;
+                                discipline_name = row.Attribute("Дис").Value;
 
                                 pract_list.Add(discipline_id, discipline_name);
                             }
@@ -1491,7 +1479,7 @@ namespace UchPlanToXML {
         private void dataGridView_disciplines_MouseMove(object sender, MouseEventArgs e) {
             if ((e.Button & MouseButtons.Left) == MouseButtons.Left) {
                 if (dragBoxFromMouseDown != Rectangle.Empty && !dragBoxFromMouseDown.Contains(e.X, e.Y)) {
-                    DragDropEffects dropEffect = dataGridView_disciplines.DoDragDrop(dataGridView_disciplines.Rows[rowIndexFromMouseDown], DragDropEffects.Move);
+                    dataGridView_disciplines.DoDragDrop(dataGridView_disciplines.Rows[rowIndexFromMouseDown], DragDropEffects.Move);
                 }
             }
         }
