@@ -298,8 +298,8 @@ namespace UchPlanToXML {
             if (programmaCode[0] == 'П') xmlFileName += "pr";
 
             // Форма обучения 
-            string formaObuchenyaCode = comboBox_formaobucheniya.Items[comboBox_formaobucheniya.SelectedIndex].ToString();
-            switch (formaObuchenyaCode) {
+            string formaObucheniyaCode = comboBox_formaobucheniya.Items[comboBox_formaobucheniya.SelectedIndex].ToString();
+            switch (formaObucheniyaCode) {
                 case "Очная": xmlFileName += "o"; break;
                 case "Очная (ускоренное обучение на базе СПО)": xmlFileName += "ou"; break;
                 case "Заочная": xmlFileName += "z"; break;
@@ -308,8 +308,8 @@ namespace UchPlanToXML {
             }
 
             // Год начала подготовки
-            string godnachalapodgotovkiIndex = comboBox_godnachalapodgotovki.Items[comboBox_godnachalapodgotovki.SelectedIndex].ToString();
-            xmlFileName += godnachalapodgotovkiIndex[2].ToString() + godnachalapodgotovkiIndex[3].ToString();
+            string godnachalapodgotovkiCode = comboBox_godnachalapodgotovki.Items[comboBox_godnachalapodgotovki.SelectedIndex].ToString();
+            xmlFileName += godnachalapodgotovkiCode[2].ToString() + godnachalapodgotovkiCode[3].ToString();
 
             return xmlFileName;
         }
@@ -460,12 +460,12 @@ namespace UchPlanToXML {
         }
 
         private void comboBox_napravlenie_SelectionChangeCommitted(object sender, EventArgs e) {
-            string napravlenieob = comboBox_napravlenie.Items[comboBox_napravlenie.SelectedIndex].ToString();
+            string napravlenie = comboBox_napravlenie.Items[comboBox_napravlenie.SelectedIndex].ToString();
 
             comboBox_profil.Items.Clear();
             comboBox_profil.Items.Add("--- Выберите профиль подготовки (направленность, специализацию) из списка ---");
 
-            switch (napravlenieob) {
+            switch (napravlenie) {
                 case "08.02.09 — Монтаж, наладка и эксплуатация электрооборудования промышленных и гражданских зданий (на базе 9 кл.)":
                     comboBox_profil.Items.Add("-");
                     break;
@@ -821,71 +821,71 @@ namespace UchPlanToXML {
                 if (!Directory.Exists(SubDirPath)) Directory.CreateDirectory(SubDirPath);
 
                 // ---
-                string rpOnlyLatName = "";
+                string latFileName = "";
                 string itemName = "";
                 switch (btnEllips_mode) {
                     case "dataGridView_disciplines_rp":
 
                         itemName = dataGridView_disciplines[0, dataGridView_disciplines.CurrentCell.RowIndex].Value.ToString();
 
-                        rpOnlyLatName = ChangeSymbolsFromCyrToLat(itemName);
+                        latFileName = ChangeSymbolsFromCyrToLat(itemName);
 
-                        rpOnlyLatName += "rp.pdf";
-                        dataGridView_disciplines[dataGridView_disciplines.CurrentCell.ColumnIndex, dataGridView_disciplines.CurrentCell.RowIndex].Value = rpOnlyLatName;
+                        latFileName += "rp.pdf";
+                        dataGridView_disciplines[dataGridView_disciplines.CurrentCell.ColumnIndex, dataGridView_disciplines.CurrentCell.RowIndex].Value = latFileName;
                         break;
 
                     case "dataGridView_disciplines_fos":
 
                         itemName = dataGridView_disciplines[0, dataGridView_disciplines.CurrentCell.RowIndex].Value.ToString();
 
-                        rpOnlyLatName = ChangeSymbolsFromCyrToLat(itemName);
+                        latFileName = ChangeSymbolsFromCyrToLat(itemName);
 
-                        rpOnlyLatName += "fos.pdf";
-                        dataGridView_disciplines[dataGridView_disciplines.CurrentCell.ColumnIndex, dataGridView_disciplines.CurrentCell.RowIndex].Value = rpOnlyLatName;
+                        latFileName += "fos.pdf";
+                        dataGridView_disciplines[dataGridView_disciplines.CurrentCell.ColumnIndex, dataGridView_disciplines.CurrentCell.RowIndex].Value = latFileName;
                         break;
 
                     case "dataGridView_pract_rp":
 
                         itemName = dataGridView_pract[0, dataGridView_pract.CurrentCell.RowIndex].Value.ToString();
 
-                        rpOnlyLatName = ChangeSymbolsFromCyrToLat(itemName);
+                        latFileName = ChangeSymbolsFromCyrToLat(itemName);
 
-                        rpOnlyLatName += "rp.pdf";
-                        dataGridView_pract[dataGridView_pract.CurrentCell.ColumnIndex, dataGridView_pract.CurrentCell.RowIndex].Value = rpOnlyLatName;
+                        latFileName += "rp.pdf";
+                        dataGridView_pract[dataGridView_pract.CurrentCell.ColumnIndex, dataGridView_pract.CurrentCell.RowIndex].Value = latFileName;
                         break;
 
                     case "dataGridView_pract_fos":
 
                         itemName = dataGridView_pract[0, dataGridView_pract.CurrentCell.RowIndex].Value.ToString();
 
-                        rpOnlyLatName = ChangeSymbolsFromCyrToLat(itemName);
+                        latFileName = ChangeSymbolsFromCyrToLat(itemName);
 
-                        rpOnlyLatName += "fos.pdf";
-                        dataGridView_pract[dataGridView_pract.CurrentCell.ColumnIndex, dataGridView_pract.CurrentCell.RowIndex].Value = rpOnlyLatName;
+                        latFileName += "fos.pdf";
+                        dataGridView_pract[dataGridView_pract.CurrentCell.ColumnIndex, dataGridView_pract.CurrentCell.RowIndex].Value = latFileName;
                         break;
 
                     case "dataGridView_gia_rp":
 
                         itemName = dataGridView_gia[0, dataGridView_gia.CurrentCell.RowIndex].Value.ToString();
 
-                        rpOnlyLatName = ChangeSymbolsFromCyrToLat(itemName);
+                        latFileName = ChangeSymbolsFromCyrToLat(itemName);
 
-                        rpOnlyLatName += "rp.pdf";
-                        dataGridView_gia[dataGridView_gia.CurrentCell.ColumnIndex, dataGridView_gia.CurrentCell.RowIndex].Value = rpOnlyLatName;
+                        latFileName += "rp.pdf";
+                        dataGridView_gia[dataGridView_gia.CurrentCell.ColumnIndex, dataGridView_gia.CurrentCell.RowIndex].Value = latFileName;
                         break;
 
                     case "dataGridView_gia_fos":
 
                         itemName = dataGridView_gia[0, dataGridView_gia.CurrentCell.RowIndex].Value.ToString();
 
-                        rpOnlyLatName = ChangeSymbolsFromCyrToLat(itemName);
+                        latFileName = ChangeSymbolsFromCyrToLat(itemName);
 
-                        rpOnlyLatName += "fos.pdf";
-                        dataGridView_gia[dataGridView_gia.CurrentCell.ColumnIndex, dataGridView_gia.CurrentCell.RowIndex].Value = rpOnlyLatName;
+                        latFileName += "fos.pdf";
+                        dataGridView_gia[dataGridView_gia.CurrentCell.ColumnIndex, dataGridView_gia.CurrentCell.RowIndex].Value = latFileName;
                         break;
                 }
 
-                string newPath = Path.Combine(SubDirPath, rpOnlyLatName);
+                string newPath = Path.Combine(SubDirPath, latFileName);
                 FileInfo fi = new FileInfo(filename);
 
                 fi.CopyTo(newPath, true);
@@ -1039,8 +1039,8 @@ namespace UchPlanToXML {
                     string filename = openFileDialog1.FileName;
                     XDocument plan_plx = XDocument.Load(filename);
 
-                    var discipline_rower = from disc in plan_plx.Elements().Elements().Elements().Elements()
-                                           select disc;
+                    var plan_elements = from element in plan_plx.Elements().Elements().Elements().Elements()
+                                        select element;
 
                     string _uroven = "";
                     string _napravlenie = "";
@@ -1049,10 +1049,10 @@ namespace UchPlanToXML {
                     string _formaobucheniya = "";
                     string _godnachalapodgotovki = "";
 
-                    var PlanyA = from res2 in discipline_rower
-                                 where res2.Name.LocalName == "Планы"
-                                 select res2;
-                    foreach (var row in PlanyA) {
+                    var plany = from element in plan_elements
+                                where element.Name.LocalName == "Планы"
+                                select element;
+                    foreach (var row in plany) {
                         // Год начала подготовки
                         _godnachalapodgotovki = row.Attribute("ГодНачалаПодготовки").Value;
 
@@ -1085,19 +1085,19 @@ namespace UchPlanToXML {
                         _uroven = getUrovenByNapravlenieID(napravlenie_id);
 
                         // Профиль образовательной программы
-                        System.Int32 jj = titul.IndexOf("Профиль подготовки");
-                        _profil = titul.Substring(jj + 20).TrimEnd('"');
+                        System.Int32 profilIndex = titul.IndexOf("Профиль подготовки");
+                        _profil = titul.Substring(profilIndex + 20).TrimEnd('"');
 
                         // _программа подготовки - нет в .plx
                     }
 
-                    var rower = from res2 in discipline_rower
-                                where res2.Name.LocalName == "ПланыСтроки"
-                                select res2;
+                    var plany_stroki = from element in plan_elements
+                                       where element.Name.LocalName == "ПланыСтроки"
+                                       select element;
                     SortedList disciplines_list = new SortedList();
                     SortedList pract_list = new SortedList();
                     SortedList gia_list = new SortedList();
-                    foreach (var row in rower) {
+                    foreach (var row in plany_stroki) {
                         string discipline_id = row.Attribute("ДисциплинаКод").Value;
                         string discipline_name = row.Attribute("Дисциплина").Value;
 
@@ -1140,10 +1140,10 @@ namespace UchPlanToXML {
                     label_StartHelp.Visible = false;
 
                     string filename = openFileDialog1.FileName;
-                    XDocument plan_plx = XDocument.Load(filename);
+                    XDocument plan_plax = XDocument.Load(filename);
 
-                    var discipline_rower = from disc in plan_plx.Elements().Elements().Elements()
-                                           select disc;
+                    var plan_elements = from element in plan_plax.Elements().Elements().Elements()
+                                        select element;
 
                     string _uroven = "";
                     string _napravlenie = "";
@@ -1152,17 +1152,17 @@ namespace UchPlanToXML {
                     string _formaobucheniya = "";
                     string _godnachalapodgotovki = "";
 
-                    string formaobucheniya_s = plan_plx.Elements().ElementAt(0).Attribute("ФормаОбучения").Value;
+                    string formaobucheniya_s = plan_plax.Elements().ElementAt(0).Attribute("ФормаОбучения").Value;
                     switch (formaobucheniya_s) {
                         case "очная": _formaobucheniya = "Очная"; break;
                         case "заочная": _formaobucheniya = "Заочная"; break;
                         case "очно-заочная": _formaobucheniya = "Очно-заочная"; break;
                     }
 
-                    var rower = from res2 in discipline_rower
-                                where res2.Name.LocalName == "Титул"
-                                select res2;
-                    foreach (var row in rower) {
+                    var tituly = from element in plan_elements
+                                 where element.Name.LocalName == "Титул"
+                                 select element;
+                    foreach (var row in tituly) {
                         // Год начала подготовки
                         _godnachalapodgotovki = row.Attribute("ГодНачалаПодготовки").Value;
 
@@ -1179,14 +1179,14 @@ namespace UchPlanToXML {
                         // _программа подготовки - нет в .plax
                     }
 
-                    var rower2 = from res2 in discipline_rower
-                                 where res2.Name.LocalName == "СтрокиПлана"
-                                 select res2;
-                    var rower2_item = rower2.Elements();
+                    var stroki_plana = from element in plan_elements
+                                       where element.Name.LocalName == "СтрокиПлана"
+                                       select element;
+                    var stroki = stroki_plana.Elements();
                     SortedList disciplines_list = new SortedList();
                     SortedList pract_list = new SortedList();
                     SortedList gia_list = new SortedList();
-                    foreach (var row in rower2_item) {
+                    foreach (var row in stroki) {
                         string discipline_id = "";
                         string discipline_name = "";
                         try {  // Пустая строка в новом формате данных - не импортируем
@@ -1236,10 +1236,10 @@ namespace UchPlanToXML {
                     label_StartHelp.Visible = false;
 
                     string filename = openFileDialog1.FileName;
-                    XDocument plan_plx = XDocument.Load(filename);
+                    XDocument plan_plm = XDocument.Load(filename);
 
-                    var discipline_rower = from disc in plan_plx.Elements().Elements().Elements()
-                                           select disc;
+                    var plan_elements = from element in plan_plm.Elements().Elements().Elements()
+                                        select element;
 
                     string _uroven = "";
                     string _napravlenie = "";
@@ -1248,17 +1248,17 @@ namespace UchPlanToXML {
                     string _formaobucheniya = "";
                     string _godnachalapodgotovki = "";
 
-                    string formaobucheniya_s = plan_plx.Elements().ElementAt(0).Attribute("ФормаОбучения").Value;
+                    string formaobucheniya_s = plan_plm.Elements().ElementAt(0).Attribute("ФормаОбучения").Value;
                     switch (formaobucheniya_s) {
                         case "очная": _formaobucheniya = "Очная"; break;
                         case "заочная": _formaobucheniya = "Заочная"; break;
                         case "очно-заочная": _formaobucheniya = "Очно-заочная"; break;
                     }
 
-                    var rower = from res2 in discipline_rower
-                                where res2.Name.LocalName == "Титул"
-                                select res2;
-                    foreach (var row in rower) {
+                    var tituly = from element in plan_elements
+                                 where element.Name.LocalName == "Титул"
+                                 select element;
+                    foreach (var row in tituly) {
                         // Год начала подготовки
                         _godnachalapodgotovki = row.Attribute("ГодНачалаПодготовки").Value;
 
@@ -1280,14 +1280,14 @@ namespace UchPlanToXML {
                         // _программа подготовки - нет в .plm.xml
                     }
 
-                    var rower2 = from res2 in discipline_rower
-                                 where res2.Name.LocalName == "СтрокиПлана"
-                                 select res2;
-                    var rower2_item = rower2.Elements();
+                    var stroki_plana = from element in plan_elements
+                                       where element.Name.LocalName == "СтрокиПлана"
+                                       select element;
+                    var stroki = stroki_plana.Elements();
                     SortedList disciplines_list = new SortedList();
                     SortedList pract_list = new SortedList();
                     SortedList gia_list = new SortedList();
-                    foreach (var row in rower2_item) {
+                    foreach (var row in stroki) {
                         string discipline_id = "";
                         string discipline_name = "";
                         try {
